@@ -4,7 +4,6 @@ using PELDEBEX.Client.Framework.Attributes;
 using PELDEBEX.Client.Global;
 using PELDEBEX.Client.Framework.Comment;
 using System;
-using PELDEBEX.Client.Framework.Access.Proxy;
 using PELDEBEX.Client.Framework.Comment.EventArgs;
 using System.Collections.Generic;
 using PELDEBEX.Client.Access.Proxy;
@@ -106,7 +105,7 @@ namespace PELDEBEX.Client.Comment.List
 
         public IList<CommentInfo> GetCommentList(CommentEventArgs args)
         {
-            CommentListWorker r = new CommentListWorker();
+            CommentWorker r = new CommentWorker();
             return r.Run(args, true, true, Global.Global.FrmMain);
         }
 

@@ -3,7 +3,6 @@ using PELDEBEX.Client.Access.Proxy;
 using PELDEBEX.Client.Framework.Comment.EventArgs;
 using PELDEBEX.Client.Language;
 using PELDEBEX.Library.FormLibrary;
-using PELDEBEX.ServerCluster.Client;
 
 namespace PELDEBEX.Client.Comment.List
 {

@@ -324,6 +324,9 @@ public partial class FrmCommentList : DevExpress.XtraEditors.XtraForm, ITreeList
             case ItemType.EMail:
                 imageIndex = ControlIconList.Email;
                 break;
+            case ItemType.PhoneCall:
+                imageIndex = ControlIconList.PhoneCall;
+                break;
             case ItemType.Note:
                 imageIndex = ControlIconList.Note;
                 break;

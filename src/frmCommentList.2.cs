@@ -21,9 +21,8 @@ namespace PELDEBEX.Client.Comment.List
     using PELDEBEX.Client.Icon;
     using PELDEBEX.Client.Language;
     using PELDEBEX.Library.BaseTreeList;
-    using PELDEBEX.Library.Comment;
-    using PELDEBEX.Library.CommonLibrary;
-    using PELDEBEX.ServerCluster.Common;
+    using PELDEBEX.Library.FormLibrary;
+    using PELDEBEX.ServerCluster.Object;
     using PELDEBEX.ServerCluster.License;
 
     public class frmCommentList : XtraForm, ITreeListHost<CommentInfo>
@@ -31,7 +30,7 @@ namespace PELDEBEX.Client.Comment.List
         private readonly CommentEventArgs m_args;
 
         private ImageList m_ilsMain;
-        private ctrlBaseTreeList<CommentInfo> m_lvwList;
+        private CtrlBaseTreeList<CommentInfo> m_lvwList;
         private BarButtonItem m_mnuComment;
         private PopupMenu m_ppuMain;
         private Bar bar1;
@@ -75,7 +74,7 @@ namespace PELDEBEX.Client.Comment.List
         {
         }
 
-        public ctrlBaseTreeList<CommentInfo> TreeList
+        public CtrlBaseTreeList<CommentInfo> TreeList
         {
             get
             {
@@ -331,7 +330,7 @@ namespace PELDEBEX.Client.Comment.List
             this.m_ppuMain.BeforePopup += this.m_ppuMain_BeforePopup;
             // This is a static event and holds a reference to the form until Dispose removes the
             // handler.
-            LanguageService.OnLanguageChanged += this.LanguageService_OnLanguageChanged;
+            LanguageService.LanguageChanged += this.LanguageService_OnLanguageChanged;
         }
 
         protected override void Dispose(bool disposing)
@@ -340,7 +339,7 @@ namespace PELDEBEX.Client.Comment.List
             {
                 // Without this removal the language service would keep the closed form alive and
                 // keep calling it.
-                LanguageService.OnLanguageChanged -= this.LanguageService_OnLanguageChanged;
+                LanguageService.LanguageChanged -= this.LanguageService_OnLanguageChanged;
 
                 if (this.components != null)
                 {
@@ -440,10 +439,10 @@ namespace PELDEBEX.Client.Comment.List
 
             // The full text is fetched from the server when the window is opened, not kept in the
             // list row.
-            HtmlTextItem comment = this.m_server.CommentDB.GetComment(commentInfo.CommentId);
+            string comment = this.m_server.CommentDB.GetComment(commentInfo.CommentId);
 
             // A new window is opened on every call.
-            frmComment frmComment = new frmComment();
+            FrmComment frmComment = new FrmComment();
 
             frmComment.SetHtmlText(comment);
 
@@ -517,7 +516,7 @@ namespace PELDEBEX.Client.Comment.List
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.m_ilsMain = new System.Windows.Forms.ImageList(this.components);
-            this.m_lvwList = new ctrlBaseTreeList<CommentInfo>();
+            this.m_lvwList = new CtrlBaseTreeList<CommentInfo>();
             this.m_ppuMain = new DevExpress.XtraBars.PopupMenu();
             ((System.ComponentModel.ISupportInitialize)(this.m_barManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.m_lvwList)).BeginInit();
