@@ -327,6 +327,12 @@ public partial class FrmCommentList : DevExpress.XtraEditors.XtraForm, ITreeList
             case ItemType.PhoneCall:
                 imageIndex = ControlIconList.PhoneCall;
                 break;
+            case ItemType.Audio:
+                imageIndex = ControlIconList.Recording;
+                break;
+            case ItemType.FaxInbound:
+                imageIndex = ControlIconList.Fax;
+                break;
             case ItemType.Note:
                 imageIndex = ControlIconList.Note;
                 break;

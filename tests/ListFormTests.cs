@@ -28,6 +28,7 @@ namespace PELDEBEX.Client.Comment.List.Tests
             Assert.Equal("Comments", form.Text);
             Assert.Equal("Date", form.TreeList.Columns["CreateDate"].Caption);
             Assert.Equal("G", form.TreeList.Columns["CreateDate"].Format.FormatString);
+            Assert.Equal(2, new FrmCommentList(Ui.Item(Ui.Comment(ItemType.Audio, "Recording", 3), Ui.Comment(ItemType.FaxInbound, "Fax", 4))).TreeList.Nodes.Count);
         });
 
         [Fact]
