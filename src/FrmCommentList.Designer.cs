@@ -272,7 +272,7 @@ partial class FrmCommentList
         SetUpPopUpMenu();
     }
 
-    private void LanguageService_LanguageChanged(object? sender, String key)
+    private void LanguageService_LanguageChanged(object? sender, String newLanguage)
     {
         if (this.InvokeRequired)
         {
@@ -284,7 +284,7 @@ partial class FrmCommentList
     private void LanguageService_UpdateLanguage()
     {
         SetupLanguage();
-        SetupComAddIn();
+        SetupColumnCaptions();
     }
     private void SetupLanguage()
     {
@@ -298,7 +298,7 @@ partial class FrmCommentList
         rb_PhoneCalls.Caption = LanguageService.GetString("PHONECALLS");
         rb_EMails.Caption = LanguageService.GetString("EMAILS");
     }
-    private void SetupComAddIn()
+    private void SetupColumnCaptions()
     {
         m_lvwList.Columns["Name"].Caption = LanguageService.GetString("NAME");
         m_lvwList.Columns["CreateDate"].Caption = LanguageService.GetString("DATE");

@@ -194,10 +194,10 @@ public partial class FrmCommentList : DevExpress.XtraEditors.XtraForm, ITreeList
         m_lvwList.OptionsSelection.MultiSelect = false;
         m_barManager.SetPopupContextMenu(m_lvwList, popupMenu1);
 
-        // Runs after LoadData because SetupComAddIn sets captions on columns that exist only once
-        // the table is loaded.
+        // Runs after LoadData because SetupColumnCaptions sets captions on columns that exist only
+        // once the table is loaded.
         SetupLanguage();
-        SetupComAddIn();
+        SetupColumnCaptions();
 
         // Type filters for unlicensed features are hidden. IsArgsVisible also checks the same
         // features, so a hidden filter can never select rows.
@@ -211,12 +211,12 @@ public partial class FrmCommentList : DevExpress.XtraEditors.XtraForm, ITreeList
     private void SetupEvent()
     {
         m_lvwList.AsyncSelectionChanged += new CtrlBaseTreeList<CommentInfo>.SelectionChangedDlg(m_lvwList_SelectionChanged);
-        ukb_AllComments.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
-        rb_EMails.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
-        rb_PhoneCalls.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
-        rb_Reminder.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
-        rb_Notes.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
-        mi_View.ItemClick += new ItemClickEventHandler(barButtonItem2_ItemClick);
+        ukb_AllComments.ItemClick += new ItemClickEventHandler(menu_ItemClick);
+        rb_EMails.ItemClick += new ItemClickEventHandler(menu_ItemClick);
+        rb_PhoneCalls.ItemClick += new ItemClickEventHandler(menu_ItemClick);
+        rb_Reminder.ItemClick += new ItemClickEventHandler(menu_ItemClick);
+        rb_Notes.ItemClick += new ItemClickEventHandler(menu_ItemClick);
+        mi_View.ItemClick += new ItemClickEventHandler(menu_ItemClick);
         popupMenu1.BeforePopup += new System.ComponentModel.CancelEventHandler(popupMenu1_BeforePopup);
         LanguageService.LanguageChanged += LanguageService_LanguageChanged;
     }
@@ -250,7 +250,7 @@ public partial class FrmCommentList : DevExpress.XtraEditors.XtraForm, ITreeList
         // single selection.
         mi_View.Enabled = m_lvwList.Selection.Count == 1;
     }
-    private void barButtonItem2_ItemClick(object? sender, ItemClickEventArgs e)
+    private void menu_ItemClick(object? sender, ItemClickEventArgs e)
     {
         if (e.Item == mi_View)
         {
