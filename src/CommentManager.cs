@@ -105,8 +105,8 @@ namespace PELDEBEX.Client.Comment.List
 
         public IList<CommentInfo> GetCommentList(CommentEventArgs args)
         {
-            CommentWorker r = new CommentWorker();
-            return r.Run(args, true, true, Global.Global.FrmMain);
+            CommentWorker worker = new CommentWorker();
+            return worker.Run(args, true, true, Global.Global.FrmMain);
         }
 
     }
@@ -130,11 +130,11 @@ namespace CommentListing
         protected override IList<CommentInfo> _Run(CommentEventArgs args)
         {
             IList<CommentInfo> comments = new List<CommentInfo>();
-            IList<PELDEBEX.ServerCluster.Client.Comment> tmp_comments = _db.GetComment(args.Entity);
+            IList<PELDEBEX.ServerCluster.Client.Comment> serverComments = _db.GetComment(args.Entity);
 
-            for (int i = 0; i < tmp_comments.Count; i++)
+            for (int i = 0; i < serverComments.Count; i++)
             {
-                comments.Add(new CommentInfo(tmp_comments[i]));
+                comments.Add(new CommentInfo(serverComments[i]));
             }
             return comments;
         }

@@ -29,16 +29,16 @@ namespace PELDEBEX.Client.Comment.List
         protected override IList<CommentInfo> _Run(CommentEventArgs param)
         {
             IList<CommentInfo> result = new List<CommentInfo>();
-            IList<ServerCluster.Client.Comment> m_Comments = m_commentDB.GetComment(param.Entity);
+            IList<ServerCluster.Client.Comment> serverComments = m_commentDB.GetComment(param.Entity);
 
-            for (int i = 0; i < m_Comments.Count; i++)
+            for (int i = 0; i < serverComments.Count; i++)
             {
-                result.Add(new CommentInfo(m_Comments[i]));
-                string progress = string.Format(LanguageService.GetString("Progress.Comment.1"), i + 1, m_Comments.Count);
+                result.Add(new CommentInfo(serverComments[i]));
+                string progress = string.Format(LanguageService.GetString("Progress.Comment.1"), i + 1, serverComments.Count);
                 // The index passed is zero-based while the message shows i + 1, so the third of
                 // five reports 2 numerically but reads "3 of 5". An empty result reports no
                 // progress at all.
-                OnWorkerProgress(i, m_Comments.Count, progress);
+                OnWorkerProgress(i, serverComments.Count, progress);
             }
             return result;
         }
