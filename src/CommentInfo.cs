@@ -17,17 +17,12 @@ namespace PELDEBEX.Client.Comment.List
             // Copies each field from the server comment into this wrapper, so the tree list reads
             // its own object rather than the one passed in.
             base.BinaryFileId = comment.BinaryFileId;
-                base.CommentId = comment.CommentId;
-                base.ItemType = comment.ItemType;
-                base.ItemId = comment.ItemId;
-                base.Name = comment.Name;
-                base.Timestamp = comment.Timestamp;
-                                                                        }
-
-
-
-
-
+            base.CommentId = comment.CommentId;
+            base.ItemType = comment.ItemType;
+            base.ItemId = comment.ItemId;
+            base.Name = comment.Name;
+            base.Timestamp = comment.Timestamp;
+        }
 
         #region IBaseTreeListArgs 成员
 
